@@ -8,7 +8,7 @@ public class Game_Manager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        State = this;
     }
 
     // Update is called once per frame
