@@ -131,13 +131,14 @@ public class Collision
 
 public static class Physics
 {
-    // The nearest box entered, passing over one that holds the origin
+    // Marches along the ray
     public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
     {
         hit = default;
+        List<Collider> boxes = Engine.Live<Collider>().Where(c => !c.Overlaps(ray.origin, default)).ToList();
         for (float t = 0; t <= maxDistance && !hit.collider; t += 0.01f)
         {
-            hit.collider = Engine.Live<Collider>().FirstOrDefault(c => c.Overlaps(ray.origin + t * ray.direction, default) && !c.Overlaps(ray.origin, default));
+            hit.collider = boxes.FirstOrDefault(c => c.Overlaps(ray.origin + t * ray.direction, default));
         }
         return hit.collider;
     }
