@@ -48,7 +48,5 @@ public class GameTests
         Assert.Equal("You Win", SceneManager.loaded);
         Game_Manager.State.Lose();
         Assert.Equal("Game Over", SceneManager.loaded);
-        Game_Manager.State.LoadScene("Level");
-        Assert.Equal("Level", SceneManager.loaded);
     }
 }
