@@ -76,7 +76,7 @@ public class Player : MonoBehaviour
         rayObject.direction = gameObject.transform.forward;
         Debug.DrawLine(rayObject.origin, rayObject.origin+rayObject.direction*200, Color.blue);
            //Inefficient!!!
-        Text[] txts = FindObjectsOfType<Text>() as Text[];
+        Text[] txts = FindObjectsOfType<Text>();
         for (int i=0;i<txts.Length;i++)
         {
             if (txts[i].name=="Highlighted Text")
