@@ -5,7 +5,7 @@ public class Player : MonoBehaviour
 {
     //Definitions
     public float speed = 3;
-    const string D = "Distance from Start: ";
+    const string StartDistanceLabel = "Distance from Start: ";
     private Rigidbody rb;
     private string highlightText = "Look at An Object to Learn About It!";
     private string DisBlockText = "Disappearing Block: Disappears when you touch it";
@@ -40,7 +40,7 @@ public class Player : MonoBehaviour
         Vector3 greenDistance = greenBlock.transform.position-gameObject.transform.position;
         Vector3 startDistance = startBlock.transform.position-gameObject.transform.position;
         v2GText.text = "Distance to Goal: " + greenDistance.magnitude.ToString();
-        DFS.text = D + startDistance.magnitude.ToString();
+        DFS.text = StartDistanceLabel + startDistance.magnitude.ToString();
        
         
        
